@@ -867,6 +867,7 @@ namespace IXVEVO.ConnectManager.CSI
         public ReturnStatusType BuildIPPrintPath(Installer_NetworkPrinter networkDevice)
         {
             ReturnStatusType retVal = ReturnStatusType.Error;
+            RetriesAttemptedForBuildIPPrintPath = 0;
 
             if (m_networkConnection != null)
             {
@@ -874,7 +875,8 @@ namespace IXVEVO.ConnectManager.CSI
                 retVal = m_networkConnection.BuildIPPrintPath(networkDevice);
 
                 // One recovery is attempted: shut the SDK down, wait five seconds, start it again
-                // and retry once; each failed step records a build error and returns at once.
+                // and retry; when that retry fails too, RetryBuildIPPrintPath tries up to three
+                // more times. A failed shutdown or startup records a build error and returns at once.
                 if (retVal.Equals(ReturnStatusType.Success) == false)
                 {
                     m_logger.LogInfo("Initial call to BuildIPPrintPath() was not successful.", LogCat.Install);
@@ -912,7 +914,12 @@ namespace IXVEVO.ConnectManager.CSI
                     if (retVal.Equals(ReturnStatusType.Success) == false)
                     {
                         m_logger.LogInfo("Second call to BuildIPPrintPath() was not successful.", LogCat.Install);
-                        m_logger.LogError("BuildIPPrintPath() failed.", LogCat.Install);
+                        retVal = RetryBuildIPPrintPath(networkDevice);
+
+                        if (retVal.Equals(ReturnStatusType.Success) == false)
+                        {
+                            m_logger.LogError("BuildIPPrintPath() failed.", LogCat.Install);
+                        }
                     }
                 }
             }

@@ -5,7 +5,6 @@ namespace IXVEVO.ConnectManager.Tests
     using IXVEVO.CommonTypes.CSI;
     using IXVEVO.ConnectManager.CSI;
     using IXVEVO.ConnectManager.Stubs;
-    using IXVEVO.InstallConfig.CSI;
     using Xunit;
 
     /// <summary>
@@ -16,13 +15,7 @@ namespace IXVEVO.ConnectManager.Tests
         [Fact]
         public void UsbDefaultAndNetworkAreSupported()
         {
-            InstallerConfig config = new InstallerConfig();
-            config.ConnectionItems = new List<ConnectionItem>
-            {
-                new ConnectionItem { ConnectionType = DeviceConnectionType.DEVICE_CONNECTION_USB, IsDefaultConnection = true },
-                new ConnectionItem { ConnectionType = DeviceConnectionType.DEVICE_CONNECTION_NETWORK },
-            };
-            ConnectionManager manager = new ConnectionManager(new ConsoleLogger(), config, new ConnectionEngineProvider(null, null, null), new UserErrors());
+            ConnectionManager manager = TestSetup.NewManager(new InstallerConfig(), new UserErrors(), null, null, null, DeviceConnectionType.DEVICE_CONNECTION_USB, DeviceConnectionType.DEVICE_CONNECTION_NETWORK);
 
             Assert.Equal(ReturnStatusType.Success, manager.Initialize());
             Assert.Equal(new List<DeviceConnectionType> { DeviceConnectionType.DEVICE_CONNECTION_USB, DeviceConnectionType.DEVICE_CONNECTION_NETWORK }, manager.ConnectionsSupported);
@@ -32,10 +25,8 @@ namespace IXVEVO.ConnectManager.Tests
         [Fact]
         public void EmptyConfigGivesWarningAndConfigurationError()
         {
-            InstallerConfig config = new InstallerConfig();
-            config.ConnectionItems = new List<ConnectionItem>();
             UserErrors userErrors = new UserErrors();
-            ConnectionManager manager = new ConnectionManager(new ConsoleLogger(), config, new ConnectionEngineProvider(null, null, null), userErrors);
+            ConnectionManager manager = TestSetup.NewManager(new InstallerConfig(), userErrors, null, null, null);
 
             Assert.Equal(ReturnStatusType.Warning, manager.Initialize());
             Assert.Equal(DeviceConnectionType.DEVICE_CONNECTION_NONE, manager.CurrentConnection);
