@@ -1,6 +1,9 @@
 namespace IXVEVO.ConnectManager.Tests
 {
+    using System;
     using System.Collections.Generic;
+    using System.Diagnostics;
+    using System.Threading;
     using IXVEVO.CommonTypes.CSI;
     using IXVEVO.ConnectManager.CSI;
     using IXVEVO.ConnectManager.Stubs;
@@ -37,6 +40,21 @@ namespace IXVEVO.ConnectManager.Tests
                 new Installer_NetworkPrinter { ModelName = "Model B200", HostName = "printer-b", IPv4Address = "192.0.2.20" },
                 new Installer_NetworkPrinter { ModelName = "Model C300", HostName = "printer-c", IPv4Address = "192.0.2.30" },
             };
+        }
+
+        /// <summary>
+        /// Waits up to five seconds for the condition to hold.
+        /// </summary>
+        internal static bool WaitFor(Func<bool> condition)
+        {
+            Stopwatch elapsed = Stopwatch.StartNew();
+
+            while (!condition() && elapsed.Elapsed.TotalSeconds < 5)
+            {
+                Thread.Sleep(20);
+            }
+
+            return condition();
         }
 
         /// <summary>
