@@ -39,6 +39,7 @@ namespace IXVEVO.ConnectManager.CSI
         private int m_numStepsPnP = 100;
         private int m_stepCountPnP;
         private int m_pnpPercentComplete;
+        private readonly object m_pnpPercentCompleteLock = new object();
         private System.Threading.Timer m_statusUpdateTimer;
         #region Public Properties
 
@@ -70,15 +71,19 @@ namespace IXVEVO.ConnectManager.CSI
                 if (m_pnpStarted)
                 {
                     // The stored value only rises: a lower computed value is ignored, which keeps
-                    // timer ticks and step events from pulling the bar backwards.
-                    int percentComplete = ComputePercentComplete(m_stepCountPnP, m_numStepsPnP);
-
-                    if (percentComplete > m_pnpPercentComplete)
+                    // timer ticks and step events from pulling the bar backwards. The lock keeps a
+                    // timer tick from changing the value between the read and the write.
+                    lock (m_pnpPercentCompleteLock)
                     {
-                        m_pnpPercentComplete = percentComplete;
-                    }
+                        int percentComplete = ComputePercentComplete(m_stepCountPnP, m_numStepsPnP);
 
-                    return m_pnpPercentComplete;
+                        if (percentComplete > m_pnpPercentComplete)
+                        {
+                            m_pnpPercentComplete = percentComplete;
+                        }
+
+                        return m_pnpPercentComplete;
+                    }
                 }
                 else
                 {
@@ -1434,8 +1439,9 @@ namespace IXVEVO.ConnectManager.CSI
             int percentComplete = m_pnpPercentComplete;
 
             // Reserve the bottom m_percentOfProgressBarToUseForEndPoints quarter of the progress bar 
-            // for TCP and USB IO end point removal and creation. 
-            int tempCompletePercentage = (m_percentOfProgressBarToUseForEndPoints * stepsComplete) / (numSteps - 1);
+            // for TCP and USB IO end point removal and creation. A total of one step is read
+            // against a divisor of one, so it can't divide by zero.
+            int tempCompletePercentage = (m_percentOfProgressBarToUseForEndPoints * stepsComplete) / Math.Max(numSteps - 1, 1);
 
             if (tempCompletePercentage > 100)
             {
@@ -1466,8 +1472,8 @@ namespace IXVEVO.ConnectManager.CSI
                 // when the Install manager receives it, and re-adjust the timer.
                 m_logger.LogInfo("PnP Status Event Timer Starting for: Plug-and-Play", LogCat.Diagnostic);
 
-                // PnP thread time out in seconds.
-                int pnpThreadTimeOut = m_installerConfig.InstallationInfo.ThreadTimeoutSeconds;
+                // PnP thread time out in seconds, as ListenForPnPEvents gave it to the USB engine.
+                int pnpThreadTimeOut = m_usbConnection.ThreadTimeoutSeconds;
                 int pnpNumberOfSteps = 75;
 
                 // The amount of time calculated to put the progress bar on the "waiting for finish" step.
@@ -1517,16 +1523,23 @@ namespace IXVEVO.ConnectManager.CSI
         {
             // Ticks stop raising the value at 99, so the bar never shows 100 until the completion
             // event sets it; a tick that runs after the timer is stopped still fires a status
-            // event if the value is below 99.
-            if (m_pnpPercentComplete < m_maximumPercentCompleteDisplayed)
+            // event if the value is below 99. The value changes under the lock that the
+            // PnPPercentComplete property takes; the event is fired outside it.
+            StatusEventData statusData = null;
+            lock (m_pnpPercentCompleteLock)
             {
-                // Update the view
-                m_pnpPercentComplete++;
-                // The total is reported as 100 (99 + 1), so the current value is read against a
-                // 100 step scale.
-                StatusEventData statusData = new StatusEventData(StatusEventType.STATUS_EVENT_TYPE_WORK_COMPLETE, string.Empty, ReturnStatusType.InProcess, false, string.Empty, string.Empty, 0, m_pnpPercentComplete, m_maximumPercentCompleteDisplayed + 1);
-                FireStatusEvent("PnPOnStatusUpdateTick", statusData);
+                if (m_pnpPercentComplete < m_maximumPercentCompleteDisplayed)
+                {
+                    // Update the view
+                    m_pnpPercentComplete++;
+                    // The total is reported as 100 (99 + 1), so the current value is read against a
+                    // 100 step scale.
+                    statusData = new StatusEventData(StatusEventType.STATUS_EVENT_TYPE_WORK_COMPLETE, string.Empty, ReturnStatusType.InProcess, false, string.Empty, string.Empty, 0, m_pnpPercentComplete, m_maximumPercentCompleteDisplayed + 1);
+                }
             }
+
+            // FireStatusEvent sends nothing when statusData is null.
+            FireStatusEvent("PnPOnStatusUpdateTick", statusData);
         }
         #endregion
 

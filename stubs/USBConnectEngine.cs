@@ -15,8 +15,6 @@ namespace IXVEVO.ConnectManager.Stubs
     /// </summary>
     public class USBConnectEngine : IUSBConnectEngine
     {
-        private const int m_numberOfSteps = 3;
-
         private readonly string m_busFolder;
         private readonly object m_lock = new object();
         private readonly Dictionary<string, string> m_endPoints = new Dictionary<string, string>();
@@ -25,6 +23,7 @@ namespace IXVEVO.ConnectManager.Stubs
         private bool m_pnpSuppressed;
         private int m_portsMade;
         private int m_threadTimeoutSeconds;
+        private int m_numberOfSteps = 3;
         private string m_currentPrinterPortName;
 
         #region Public Properties
@@ -45,6 +44,15 @@ namespace IXVEVO.ConnectManager.Stubs
         {
             get { return m_threadTimeoutSeconds; }
             set { m_threadTimeoutSeconds = value; }
+        }
+
+        /// <summary>
+        /// Accessor for the number of steps that making an end point reports; three unless set.
+        /// </summary>
+        public int NumberOfSteps
+        {
+            get { return m_numberOfSteps; }
+            set { m_numberOfSteps = value; }
         }
         #endregion Public Properties
 

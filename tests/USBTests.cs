@@ -16,6 +16,7 @@ namespace IXVEVO.ConnectManager.Tests
     {
         private readonly string m_busFolder = Directory.CreateTempSubdirectory("usb-bus").FullName;
         private readonly NetworkConnectEngine m_network = new NetworkConnectEngine(TestSetup.Printers());
+        private readonly USBConnectEngine m_usb;
         private readonly ConnectionManager m_manager;
         private readonly List<string> m_events = new List<string>();
 
@@ -23,7 +24,8 @@ namespace IXVEVO.ConnectManager.Tests
         {
             InstallerConfig config = new InstallerConfig();
             config.InstallationInfo.PnPThreadTimeOutSeconds = 10;
-            m_manager = TestSetup.NewManager(config, new UserErrors(), m_network, new USBConnectEngine(m_busFolder), null, DeviceConnectionType.DEVICE_CONNECTION_USB);
+            m_usb = new USBConnectEngine(m_busFolder);
+            m_manager = TestSetup.NewManager(config, new UserErrors(), m_network, m_usb, null, DeviceConnectionType.DEVICE_CONNECTION_USB);
             m_manager.Initialize();
             m_manager.PnPConnectStart += (sender, e) => Record("start");
             m_manager.StatusEvent += (sender, e) => Record("status");
@@ -70,6 +72,17 @@ namespace IXVEVO.ConnectManager.Tests
 
             File.Delete(printer);
             Assert.True(TestSetup.WaitFor(() => Recorded().Contains("disconnect")));
+        }
+
+        [Fact]
+        public void OneStepConnectReadsAPercentage()
+        {
+            m_usb.NumberOfSteps = 1;
+            m_manager.ListenForPnPEvents();
+            File.WriteAllText(Path.Combine(m_busFolder, "printer"), string.Empty);
+
+            Assert.True(TestSetup.WaitFor(() => Recorded().Contains("complete")));
+            Assert.True(m_manager.PnPPercentComplete > 0);
         }
 
         [Fact]
