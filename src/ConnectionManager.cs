@@ -1179,7 +1179,7 @@ namespace IXVEVO.ConnectManager.CSI
 
             // The status event is forwarded whatever its status; only successful ones move the PnP
             // step counters.
-            FireStatusEvent(sender.ToString(), (StatusEventData)eArgs);
+            FireStatusEvent(sender.ToString(), data);
         }
 
         /// <summary>
@@ -1408,10 +1408,9 @@ namespace IXVEVO.ConnectManager.CSI
         {
             m_logger.LogInfo("Event data received: Current Step = " + sed.CurrentStep + ", Number of steps = " + sed.NumberOfSteps, LogCat.Install);
 
-            StatusEventType eventType = sed.EventType;
             // Only work-complete events carry step counts used here; other event types leave the
             // counters unchanged.
-            if (eventType != StatusEventType.STATUS_EVENT_TYPE_WORK_COMPLETE)
+            if (sed.EventType != StatusEventType.STATUS_EVENT_TYPE_WORK_COMPLETE)
                 return;
 
             if (sed.CurrentStatus.Equals(ReturnStatusType.Success) || sed.CurrentStatus.Equals(ReturnStatusType.InProcess))
