@@ -8,7 +8,7 @@ namespace IXVEVO.ConnectManager.Tests
     using Xunit;
 
     /// <summary>
-    /// Job 1: the connection types read from the installer config.
+    /// The connection types read from the installer config.
     /// </summary>
     public class InitializeTests
     {

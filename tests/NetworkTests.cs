@@ -8,7 +8,7 @@ namespace IXVEVO.ConnectManager.Tests
     using Xunit;
 
     /// <summary>
-    /// Jobs 2 to 7: the network side, through the network engine stand-in.
+    /// The network side, through the network engine stand-in.
     /// </summary>
     public class NetworkTests
     {

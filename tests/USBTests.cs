@@ -10,7 +10,7 @@ namespace IXVEVO.ConnectManager.Tests
     using Xunit;
 
     /// <summary>
-    /// Jobs 8 to 11 and 13: the USB side, through the USB engine stand-in on a temporary folder.
+    /// The USB side and Cancel, through the USB engine stand-in on a temporary folder.
     /// </summary>
     public class USBTests : IDisposable
     {

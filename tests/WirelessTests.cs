@@ -10,7 +10,7 @@ namespace IXVEVO.ConnectManager.Tests
     using Xunit;
 
     /// <summary>
-    /// Job 12: the printer's Wi-Fi set up over its USB port, through the wireless engine stand-in.
+    /// The printer's Wi-Fi set up over its USB port, through the wireless engine stand-in.
     /// </summary>
     public class WirelessTests : IDisposable
     {
