@@ -1428,7 +1428,7 @@ namespace IXVEVO.ConnectManager.CSI
 
         /// <summary>
         /// Computes the percent complete of the progress for reporting.
-        /// NOTE:    m_stepCount is the step we are currently on, so 
+        /// NOTE:    stepsComplete is the step we are currently on, so 
         ///          DO NOT add 1 to this value.
         /// </summary>
         private int ComputePercentComplete(int stepsComplete, int numSteps)
